@@ -29,7 +29,8 @@ namespace GarteVel
 
         public void ExecCmd(string cmd, bool wait)
         {
-            var p = Process.Start(new ProcessStartInfo("cmd.exe", "/c " + cmd) { UseShellExecute = false, CreateNoWindow = true });
+            // Mono splits Arguments as a shell does; doubled backslashes reach cmd.exe as single ones (and Windows reads \\ in a path as \).
+            var p = Process.Start(new ProcessStartInfo("cmd.exe", "/c " + cmd.Replace(@"\", @"\\")) { UseShellExecute = false, CreateNoWindow = true });
             if (wait)
             {
                 p.WaitForExit();

@@ -435,7 +435,7 @@ namespace GarteVel
                 MyGlobal.displayDefaultRoot = false;
                 Function.messageShow(err, "成功",0,Function.FormIcon.success);
                 if (act1 == null) {  
-                    act1 = () => { Close(); };
+                    act1 = () => { Enabled = true; Close(); }; // Mono drops Close() on a disabled form
                 }
                 Invoke(act1);
             }
