@@ -15,6 +15,7 @@ using Microsoft.Win32;
 class Dialog
 {
     public const string SavedKey = @"SOFTWARE\YunClient\Soft";
+    const string PanelKey = @"SOFTWARE\YunClient\Panel";
     public static readonly string Stubs = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"../../../../stubs"));
     public SetMySQLPassword Form;
     public readonly List<string> Messages = new List<string>();
@@ -24,7 +25,7 @@ class Dialog
     {
         MyGlobal.mysqlPath = Stubs + "/mysql";
         MyGlobal.mysqlVersion = "MySQL5.5";
-        MyGlobal.regPath = @"SOFTWARE\YunClient\Panel";
+        MyGlobal.regPath = PanelKey;
         this.answers = new Queue<string>(answers);
         var shown = new ManualResetEvent(false);
         var ui = new Thread(() =>
@@ -96,8 +97,10 @@ class Dialog
 
     public static void ClearRegistry()
     {
-        Registry.LocalMachine.DeleteSubKeyTree(SavedKey, false);
-        Registry.LocalMachine.DeleteSubKeyTree(MyGlobal.regPath ?? @"SOFTWARE\YunClient\Panel", false);
+        // Values, not keys: Mono's registry at times fails to delete a key that it has just deleted and made again.
+        foreach (var path in new[] { SavedKey, PanelKey })
+            using (var key = Registry.LocalMachine.CreateSubKey(path))
+                foreach (var name in key.GetValueNames()) key.DeleteValue(name);
     }
 
     // Runs a stub, e.g. Stub("mysql-service", "init Root1").
