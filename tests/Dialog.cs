@@ -10,6 +10,9 @@ using System.Windows.Forms;
 using GarteVel;
 using Microsoft.Win32;
 
+// The tests share the registry, MyGlobal and the MySQL stand-in, so they run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 // Runs the dialog on its own UI thread as the panel would, and answers each message box that opens:
 // OK boxes with OK, Yes/No boxes with the next of the given answers. Messages are kept as "title|text".
 class Dialog
@@ -97,10 +100,8 @@ class Dialog
 
     public static void ClearRegistry()
     {
-        // Values, not keys: Mono's registry at times fails to delete a key that it has just deleted and made again.
-        foreach (var path in new[] { SavedKey, PanelKey })
-            using (var key = Registry.LocalMachine.CreateSubKey(path))
-                foreach (var name in key.GetValueNames()) key.DeleteValue(name);
+        Registry.LocalMachine.DeleteSubKeyTree(SavedKey, false);
+        Registry.LocalMachine.DeleteSubKeyTree(PanelKey, false);
     }
 
     // Runs a stub, e.g. Stub("mysql-service", "init Root1").

@@ -2,6 +2,7 @@ using System;
 using System.Reflection;
 using System.Windows.Forms;
 using GarteVel;
+using Microsoft.Win32;
 using Xunit;
 
 // The dialog's own jobs, without a MySQL server.
@@ -78,7 +79,7 @@ public class DialogTests : IDisposable
         d.Change(old, password, again);
         Assert.Equal(new[] { message }, d.Messages);
         Assert.True(d.Form.Enabled);
-        Assert.Null(new Function().getRegKey(Dialog.SavedKey, "root"));
+        Assert.Null(Registry.LocalMachine.OpenSubKey(Dialog.SavedKey));
         d.Close();
     }
 
