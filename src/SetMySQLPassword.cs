@@ -65,6 +65,7 @@ namespace GarteVel
             if (Process.GetProcessesByName("sqlservr").Length < 1)
             {
                 MessageBox.Show("数据库服务没有启动!");
+                return;
             }
 
             var Sql = "EXEC sp_password NULL, '" + (NewPassword ?? "").Replace("'", "''") + "', 'sa'";
@@ -73,6 +74,10 @@ namespace GarteVel
             {
                 tools.setRegKey(regPath, "sa", new RC4Crypto().EncryptEx(Encoding.Default.GetBytes(p2), "zunpwd"));
                 Close();
+            }
+            else
+            {
+                Function.messageShow(s, "失败", 0, Function.FormIcon.error);
             }
         }
 
@@ -91,9 +96,9 @@ namespace GarteVel
                 dataSource = "localhost";
             }
 
+            var conn = new SqlConnection();
             try
             {
-                var conn = new SqlConnection();
                 conn.ConnectionString = @"Server=" + dataSource + ";Trusted_Connection=Yes;Connect Timeout=90";
                 conn.Open();
                 var _command = new SqlCommand(Sql, conn);
@@ -104,10 +109,11 @@ namespace GarteVel
                 result = _command.ExecuteNonQuery().ToString();
 
                 conn.Close();
-                _command.Clone();
+                _command.Dispose();
             }
             catch (Exception err)
             {
+                conn.Close();
                 result = err.Message;
             }
 
@@ -156,7 +162,7 @@ namespace GarteVel
                     var pwd = Encoding.Default.GetString(new RC4Crypto().DecryptEx(savepwd, "zunpwd"));
                     textBox1.Text = pwd;
                 }
-                catch { }
+                catch { textBox1.Text = ""; }
             }
         }
 
@@ -212,6 +218,10 @@ namespace GarteVel
 
             var instring = "server=" + "localhost" + ";user id=root";
             mysqlcon = new MySqlConnection(instring);
+            for (var i = 0; i < 30 && ExecSql("SELECT 1") != "-1"; i++)
+            {
+                Thread.Sleep(1000);
+            }
 
             string Sql;
             if (MyGlobal.mysqlVersion != "MySQL5.7")
@@ -287,6 +297,7 @@ namespace GarteVel
             }
             catch (Exception Error)
             {
+                mysqlcon.Close();
                 var errmsg = ErrorReturn(Error.Message);
                 result = errmsg;
             }
@@ -335,6 +346,7 @@ namespace GarteVel
             var g = e.Graphics;
             var p = new Pen(Color.FromArgb(69, 74, 77), 1f);
             g.DrawRectangle(p, 0, 0, Width - 1, Height - 1);
+            p.Dispose();
         }
 
         private void button5_Click(object sender, EventArgs e)
@@ -392,9 +404,8 @@ namespace GarteVel
                 Function.loadingShow();
                 var t = new Thread(ThreadPwd);
                 t.Start();
+                Enabled = false;
             }
-
-            Enabled = false;
         }
 
         public delegate void Action();

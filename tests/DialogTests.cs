@@ -84,6 +84,19 @@ public class DialogTests : IDisposable
     }
 
     [Fact]
+    public void SqlServerChangeWithoutServiceSaysSoAndStaysUsable()
+    {
+        var d = new Dialog("sa", false, "Yes");
+        d.Change("old1", "abc1", "abc1");
+        var messages = d.WaitMessages(2);
+        Assert.Equal(2, messages.Count);
+        Assert.Equal("|数据库服务没有启动!", messages[1]);
+        Assert.True(d.Form.Enabled);
+        Assert.Null(Registry.LocalMachine.OpenSubKey(Dialog.SavedKey));
+        d.Close();
+    }
+
+    [Fact]
     public void CancelAndCloseButtonsCloseAndHoverSwapsImage()
     {
         var d = new Dialog();

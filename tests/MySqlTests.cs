@@ -54,10 +54,13 @@ public class MySqlTests : IDisposable
         d.Close();
     }
 
-    [Fact]
-    public void ForcedResetSetsPasswordWithoutOldOne()
+    [Theory]
+    [InlineData("stubs/mysql")]
+    [InlineData("tests/slow")] // a server that starts after more than a second
+    public void ForcedResetSetsPasswordWithoutOldOne(string mysqlPath)
     {
         var d = new Dialog("root", false, "Yes");
+        MyGlobal.mysqlPath = Dialog.Stubs + "/../" + mysqlPath;
         d.Do(() => d.Get<System.Windows.Forms.CheckBox>("checkBox1").Checked = true);
         d.Change(null, "Forced1", "Forced1");
         Assert.Equal("成功|修改成功", d.WaitMessages(2)[1]);
