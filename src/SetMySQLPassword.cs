@@ -77,7 +77,7 @@ namespace GarteVel
             }
             else
             {
-                Function.messageShow(s, "失败", 0, Function.FormIcon.error);
+                Function.messageShow(s, "失败", messageButtons.OK, Function.FormIcon.error);
             }
         }
 
@@ -206,7 +206,7 @@ namespace GarteVel
             string l_file = myDir + @"\mysqld.exe";
             if (!File.Exists(l_file))
             {
-                Function.messageShow("文件不存在:" + l_file, "错误!", 0, Function.FormIcon.error);
+                Function.messageShow("文件不存在:" + l_file, "错误!", messageButtons.OK, Function.FormIcon.error);
                 return "修改失败";
             }
 
@@ -353,19 +353,19 @@ namespace GarteVel
         {
             if (textBox2.Text.Length < 3)
             {
-                Function.messageShow("密码长度不能小于3位","错误", 0, Function.FormIcon.error);
+                Function.messageShow("密码长度不能小于3位","错误", messageButtons.OK, Function.FormIcon.error);
                 return;
             }
 
             if (textBox2.Text != textBox3.Text)
             {
-                Function.messageShow("两次输入的密码不一致，请重新输入","错误", 0, Function.FormIcon.error);
+                Function.messageShow("两次输入的密码不一致，请重新输入","错误", messageButtons.OK, Function.FormIcon.error);
                 return;
             }
 
             if (textBox2.Text == textBox1.Text)
             {
-                Function.messageShow("请输入区别于原密码的字符!","错误", 0, Function.FormIcon.error);
+                Function.messageShow("请输入区别于原密码的字符!","错误", messageButtons.OK, Function.FormIcon.error);
                 return;
             }
 
@@ -374,13 +374,13 @@ namespace GarteVel
                 if (textBox1.Text == "")
                 {
                     textBox1.Focus();
-                    Function.messageShow("原密码不能为空，若您忘了原密码，请勾选[忘记密码]!","错误", 0, Function.FormIcon.error);
+                    Function.messageShow("原密码不能为空，若您忘了原密码，请勾选[忘记密码]!","错误", messageButtons.OK, Function.FormIcon.error);
                     return;
                 }
             }
 
             var sTmep = checkBox1.Checked ? "强制修改root密码，需要重启MySQL，确定吗？" : "修改root密码，可能影响您的应用正常连接，确定吗？";
-            var ties = Function.messageShow(sTmep, "警告", 1, Function.FormIcon.warning);
+            var ties = Function.messageShow(sTmep, "警告", messageButtons.YesNo, Function.FormIcon.warning);
             if ( ties == -1)
             {
                 return;
@@ -444,7 +444,7 @@ namespace GarteVel
                 tools.setRegKey(regPath, "root", new RC4Crypto().EncryptEx(Encoding.Default.GetBytes(p2), "zunpwd"));
                 tools.setRegKey(MyGlobal.regPath, "mysqlRoot", "off");
                 MyGlobal.displayDefaultRoot = false;
-                Function.messageShow(err, "成功",0,Function.FormIcon.success);
+                Function.messageShow(err, "成功", messageButtons.OK, Function.FormIcon.success);
                 if (act1 == null) {  
                     act1 = () => { Enabled = true; Close(); }; // Mono drops Close() on a disabled form
                 }
@@ -456,7 +456,7 @@ namespace GarteVel
                     act2 = () => { Enabled = true;Visible = true; };
                 }
                 Invoke(act2);
-                Function.messageShow(ErrorReturn(err), "失败",0,Function.FormIcon.error);
+                Function.messageShow(ErrorReturn(err), "失败", messageButtons.OK, Function.FormIcon.error);
             }
         }
         
