@@ -15,9 +15,9 @@ namespace GarteVel
     public class SetMySQLPassword : Form
     {
         #region 窗体构造
-        static bool checkStatus = false;
-        static string p1 = "";
-        static string p2 = "";
+        static bool forceReset = false;
+        static string oldPassword = "";
+        static string newPassword = "";
         static bool fDisplay = false;
         static string suser = "";
         Function tools = new Function();
@@ -72,7 +72,7 @@ namespace GarteVel
             var s = ExecSqlServer(Sql);
             if (s == "-1")
             {
-                tools.setRegKey(regPath, "sa", new RC4Crypto().EncryptEx(Encoding.Default.GetBytes(p2), "zunpwd"));
+                tools.setRegKey(regPath, "sa", new RC4Crypto().EncryptEx(Encoding.Default.GetBytes(newPassword), "zunpwd"));
                 Close();
             }
             else
@@ -101,15 +101,15 @@ namespace GarteVel
             {
                 conn.ConnectionString = @"Server=" + dataSource + ";Trusted_Connection=Yes;Connect Timeout=90";
                 conn.Open();
-                var _command = new SqlCommand(Sql, conn);
-                _command.Connection = conn;
-                _command.CommandType = CommandType.Text;
-                _command.CommandText = Sql;
+                var command = new SqlCommand(Sql, conn);
+                command.Connection = conn;
+                command.CommandType = CommandType.Text;
+                command.CommandText = Sql;
 
-                result = _command.ExecuteNonQuery().ToString();
+                result = command.ExecuteNonQuery().ToString();
 
                 conn.Close();
-                _command.Dispose();
+                command.Dispose();
             }
             catch (Exception err)
             {
@@ -283,13 +283,13 @@ namespace GarteVel
             return mysqlcon;
         }
 
-        string ExecSql(string M_str_sqlstr)
+        string ExecSql(string Sql)
         {
             string result;
             try
             {
                 mysqlcon.Open();
-                var mysqlcom = new MySqlCommand(M_str_sqlstr, mysqlcon);
+                var mysqlcom = new MySqlCommand(Sql, mysqlcon);
                 result = mysqlcom.ExecuteNonQuery().ToString();
                 mysqlcom.Dispose();
                 mysqlcon.Close();
@@ -379,9 +379,9 @@ namespace GarteVel
                 }
             }
 
-            var sTmep = checkBox1.Checked ? "强制修改root密码，需要重启MySQL，确定吗？" : "修改root密码，可能影响您的应用正常连接，确定吗？";
-            var ties = Function.messageShow(sTmep, "警告", messageButtons.YesNo, Function.FormIcon.warning);
-            if ( ties == -1)
+            var question = checkBox1.Checked ? "强制修改root密码，需要重启MySQL，确定吗？" : "修改root密码，可能影响您的应用正常连接，确定吗？";
+            var answer = Function.messageShow(question, "警告", messageButtons.YesNo, Function.FormIcon.warning);
+            if (answer == -1)
             {
                 return;
             }
@@ -392,12 +392,12 @@ namespace GarteVel
                 File.WriteAllBytes(fPath, Properties.Resources.MySql_Data);
             }
 
-            checkStatus = checkBox1.Checked;
-            p1 = textBox1.Text;
-            p2 = textBox2.Text;
+            forceReset = checkBox1.Checked;
+            oldPassword = textBox1.Text;
+            newPassword = textBox2.Text;
             if (suser == "sa")
             {
-                ReviseSqlServerPassword(p2);
+                ReviseSqlServerPassword(newPassword);
             }
             else
             {
@@ -423,15 +423,15 @@ namespace GarteVel
             /* 开始执行步骤1 */
             err = "";
 
-            if (checkStatus)
+            if (forceReset)
             {
-                err = ReviseRoot(p2);
+                err = ReviseRoot(newPassword);
             }
             else
             {
                 /* 步骤2 */
-                mysqlcon = getmysqlcon(p1);
-                err = RevisePassword(p2);
+                mysqlcon = getmysqlcon(oldPassword);
+                err = RevisePassword(newPassword);
             }
 
             Invoke(new Action(() => { Function.loadingClose(); }));
@@ -441,7 +441,7 @@ namespace GarteVel
 
             if (err == "修改成功")
             {
-                tools.setRegKey(regPath, "root", new RC4Crypto().EncryptEx(Encoding.Default.GetBytes(p2), "zunpwd"));
+                tools.setRegKey(regPath, "root", new RC4Crypto().EncryptEx(Encoding.Default.GetBytes(newPassword), "zunpwd"));
                 tools.setRegKey(MyGlobal.regPath, "mysqlRoot", "off");
                 MyGlobal.displayDefaultRoot = false;
                 Function.messageShow(err, "成功", messageButtons.OK, Function.FormIcon.success);
