@@ -216,8 +216,7 @@ namespace GarteVel
 
             var result = "";
 
-            var instring = "server=" + "localhost" + ";user id=root";
-            mysqlcon = new MySqlConnection(instring);
+            mysqlcon = new MySqlConnection("server=localhost;user id=root");
             for (var i = 0; i < 30 && ExecSql("SELECT 1") != "-1"; i++)
             {
                 Thread.Sleep(1000);
@@ -277,10 +276,7 @@ namespace GarteVel
 
         MySqlConnection getmysqlcon(string RootPassword)
         {
-            MySqlConnection mysqlcon;
-            var instring = "server=" + "localhost" + ";user id=root" + ";password=" + RootPassword;
-            mysqlcon = new MySqlConnection(instring);
-            return mysqlcon;
+            return new MySqlConnection("server=localhost;user id=root;password=" + RootPassword);
         }
 
         string ExecSql(string Sql)
@@ -298,8 +294,7 @@ namespace GarteVel
             catch (Exception Error)
             {
                 mysqlcon.Close();
-                var errmsg = ErrorReturn(Error.Message);
-                result = errmsg;
+                result = ErrorReturn(Error.Message);
             }
 
             return result;
@@ -413,8 +408,6 @@ namespace GarteVel
         private void ThreadPwd()
         {
             string err;
-            Action act1 = null;
-            Action act2 = null;
 
             Thread.Sleep(100);
             Application.DoEvents();
@@ -445,17 +438,11 @@ namespace GarteVel
                 tools.setRegKey(MyGlobal.regPath, "mysqlRoot", "off");
                 MyGlobal.displayDefaultRoot = false;
                 Function.messageShow(err, "成功", messageButtons.OK, Function.FormIcon.success);
-                if (act1 == null) {  
-                    act1 = () => { Enabled = true; Close(); }; // Mono drops Close() on a disabled form
-                }
-                Invoke(act1);
+                Invoke(new Action(() => { Enabled = true; Close(); })); // Mono drops Close() on a disabled form
             }
             else
             {
-                if (act2 == null) {  
-                    act2 = () => { Enabled = true;Visible = true; };
-                }
-                Invoke(act2);
+                Invoke(new Action(() => { Enabled = true;Visible = true; }));
                 Function.messageShow(ErrorReturn(err), "失败", messageButtons.OK, Function.FormIcon.error);
             }
         }
