@@ -413,16 +413,12 @@ namespace GarteVel
             Application.DoEvents();
 
 
-            /* 开始执行步骤1 */
-            err = "";
-
             if (forceReset)
             {
                 err = ReviseRoot(newPassword);
             }
             else
             {
-                /* 步骤2 */
                 mysqlcon = getmysqlcon(oldPassword);
                 err = RevisePassword(newPassword);
             }
